@@ -332,6 +332,7 @@ namespace Connect_configurator
      
 
         Form_Terminal Form_T;
+        static bool terminalWindow = false;
         /// <summary>
         /// Static, so the report writer is shared by every form instance. Only one save should run
         /// at a time.
