@@ -539,8 +539,8 @@ namespace Connect_configurator
 					dev.nodeVar = tvVariables.Nodes[tvVariables.Nodes.Count - 1];
 				}
 			}
-			// This assumes at least one visible device; with none, Nodes[0] throws.
-			tvMainTree.SelectedNode = tvMainTree.Nodes[0];
+			// With no visible device left (all removed) there is nothing to select.
+			if (tvMainTree.Nodes.Count > 0) tvMainTree.SelectedNode = tvMainTree.Nodes[0];
 			foreach (Group gr in AllGroups)
 			{
 				if (gr.visible)
@@ -937,7 +937,7 @@ namespace Connect_configurator
 				textWriter.WriteAttributeString("Name", param.Name);
 				if (param.Description != null) { textWriter.WriteAttributeString("Description", param.Description); }
 				if (param.Default != null) { textWriter.WriteAttributeString("Default", param.Default); }
-				if (param.Digit != null) { textWriter.WriteAttributeString("Digit", param.Digit); }
+				if (param.Digit != null) { textWriter.WriteAttributeString("Digital", param.Digit); }
 				if (param.LowLevel != null) { textWriter.WriteAttributeString("LowLevel", param.LowLevel); }
 				if (param.HighLevel != null) { textWriter.WriteAttributeString("HighLevel", param.HighLevel); }
 				if (param.variants != null) { for (int i = 0; i < param.variants.Count; i++) { textWriter.WriteAttributeString("v" + i, param.variants[i]); } }
