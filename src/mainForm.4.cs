@@ -980,6 +980,21 @@ namespace Connect_configurator
 		}
 
 
+		//запись команд в файл
+		void SaveCommand(XmlTextWriter textWriter, Command comm, int j)
+		{
+			if (comm.parrentGroup == j) //если принадлежит данной группе
+			{
+				textWriter.WriteRaw("\r\n");
+				textWriter.WriteStartElement("Command");
+				textWriter.WriteAttributeString("Name", comm.commandName);
+				textWriter.WriteAttributeString("Params", Convert.ToString(comm.paramsNumber));
+				foreach (string par in comm.parameters) { textWriter.WriteElementString("CommandParam", par); }
+				textWriter.WriteEndElement();
+			}
+		}
+
+
 		/// <summary>
 		/// Groups form a tree stored flat in AllGroups: each group keeps the list index of its
 		/// parent in parrentGroup, and -1 means the group sits directly under its device. For every
@@ -1026,6 +1041,10 @@ namespace Connect_configurator
 				foreach (Variable var in AllVariables)
 				{
 					SaveVariable(textWriter, var, x);//сохраняем переменные группы
+				}
+				foreach (Command comm in AllCommands)
+				{
+					SaveCommand(textWriter, comm, x);
 				}
 				textWriter.WriteEndElement();
 			}

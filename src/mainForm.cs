@@ -684,9 +684,9 @@ private IContainer components = null;
                 SerializeTreeView(filename1);
 
                 // Derives the bare file name for the report name. For example, "C:\cfg\bus1.xml"
-                // gives "bus1". LastIndexOf returns -1 when there is no backslash, and index + 1 =
-                // 0 then keeps the whole string.
-                int index = filename1.LastIndexOf('\\');
+                // gives "bus1". LastIndexOf returns -1 when there is no directory separator, and
+                // index + 1 = 0 then keeps the whole string.
+                int index = filename1.LastIndexOf(Path.DirectorySeparatorChar);
                 filename1 = filename1.Substring(index + 1);
                 // Cuts at the first dot, so "my.cfg.xml" becomes "my". If the name has no dot,
                 // IndexOf returns -1 and Substring throws, and the save click has no try/catch

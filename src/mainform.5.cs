@@ -79,6 +79,10 @@ namespace Connect_configurator
                             {
                                 SaveVariable(textWriter, var, j);
                             }
+                            foreach (Command comm in AllCommands)
+                            {
+                                SaveCommand(textWriter, comm, j);
+                            }
                             textWriter.WriteEndElement();
                         }
                     }

@@ -132,10 +132,10 @@ namespace ConnectConfiguratorTests
 
         void AnswerDialogs()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.GetType().FullName.Contains("MessageBoxForm") || o.GetType().FullName.Contains("DialogForm"));
+            if (f != null)
             {
                 string kind = f.GetType().FullName;
-                if (!kind.Contains("MessageBoxForm") && !kind.Contains("DialogForm")) continue;
                 string answer = answers.Count > 0 ? answers.Dequeue() : null;
                 List<Control> controls = All(f).ToList();
                 if (kind.Contains("MessageBoxForm"))
