@@ -129,7 +129,7 @@ namespace Connect_configurator
                         // Frame layout: prefix, hex address of the target device, ";TPASS: " plus
                         // the password, the command, ";" and a carriage return.
                         commandmessage = prefix + AllDevices[comm.parrentDevice].addressHEX + ";TPASS: " + tbPassword.Text + ";" + commandmessage + ";" + "\r";
-                        MessageBox.Show(commandmessage);
+                        sendToPort(commandmessage);
                         break;
                     }
                 }
