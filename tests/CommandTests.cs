@@ -53,7 +53,6 @@ namespace ConnectConfiguratorTests
                 Assert.Contains(">>>: $07;TPASS: 11111;getbusstatus;", Log(ui));
                 Assert.Contains("Статус CAN-шины: 1\r\nСкорость шины: 250\r\nСчетчик состояний BUS OFF: 0\r\nСчетчик принятых пакетов: 2\r\nСчетчик переданных пакетов: 1\r\n", Log(ui));
                 Assert.False(ui.Form.Anycomand);
-                ui.Click("pbTerminal_Click");
             }
         }
 

@@ -168,6 +168,7 @@ namespace ConnectConfiguratorTests
         public void Dispose()
         {
             timer.Stop();
+            if (Get<bool>("terminalWindow")) Click("pbTerminal_Click");
             SerialPortClose();
             Form.Close();
             if (device != null && !device.HasExited)
