@@ -13,10 +13,7 @@ namespace ConnectConfiguratorTests
 
         static Ui Scanned()
         {
-            Ui ui = new Ui();
-            ui.Connect(Devices);
-            ui.Click("pbGetpassport_Click");
-            return ui;
+            return Ui.Scanned(Devices);
         }
 
         [Fact]

@@ -9,10 +9,7 @@ namespace ConnectConfiguratorTests
     {
         static Ui Scanned(string extra = "")
         {
-            Ui ui = new Ui();
-            ui.Connect("TR100:2.1:5 TR100:2.1:7", extra);
-            ui.Click("pbGetpassport_Click");
-            return ui;
+            return Ui.Scanned("TR100:2.1:5 TR100:2.1:7", extra);
         }
 
         static string Log(Ui ui)

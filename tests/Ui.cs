@@ -130,6 +130,15 @@ namespace ConnectConfiguratorTests
             Click("pictureBox_connect1_Click");
         }
 
+        /// <summary>Connects to the stand-in playing the given devices and scans the bus.</summary>
+        public static Ui Scanned(string devices, string extra = "")
+        {
+            Ui ui = new Ui();
+            ui.Connect(devices, extra);
+            ui.Click("pbGetpassport_Click");
+            return ui;
+        }
+
         void AnswerDialogs()
         {
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.GetType().FullName.Contains("MessageBoxForm") || o.GetType().FullName.Contains("DialogForm"));
