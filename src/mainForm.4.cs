@@ -1031,9 +1031,9 @@ namespace Connect_configurator
 				{
 					SaveGroup(textWriter, AllGroups[i], i, x); //рекурсивно сохраняем дочерние группы группы
 				}
-				// Parameters and variables are written after the child groups, so on save a
-				// group's elements come out in the order child groups, parameters, variables,
-				// whatever their order in the loaded file.
+				// Parameters, variables and commands are written after the child groups, so on save
+				// a group's elements come out in the order child groups, parameters, variables,
+				// commands, whatever their order in the loaded file.
 				foreach (Parametr par in AllParametrs)
 				{
 					SaveParametr(textWriter, par, x);//сохраняем параметры группы
