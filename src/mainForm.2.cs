@@ -806,6 +806,7 @@ namespace Connect_configurator {
                 }
             }
             tbComResult.Text = "<<<: " + response + tbComResult.Text;
+            tbCommandResult.Text = response;
             // A reply with no '>' is treated as no answer. It is logged and shown, leftover input
             // is discarded, and the parser is not called.
             if (!response.Contains(">")) {

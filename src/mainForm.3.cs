@@ -174,6 +174,8 @@ namespace Connect_configurator
                     {
                         label2.Visible = true;
                         tbCommandResult.Visible=true;
+                        textBoxCommand1.Clear();
+                        textBoxCommand2.Clear();
                         string dev = "";
                         for (int j = 0; j < AllDevices.Count; j++)
                         {

@@ -109,6 +109,12 @@ namespace Connect_configurator
             }
             sendParams.Clear();
             sendAddress.Clear();
+            if (Anycomand == true)
+            {
+                string message = AnyComandText + "\r";
+                sendToPort(message);
+            }
+            else
             if (activenode != null && activenode.Parent != null && activenode.Parent.Text.Contains("Команды"))
             {
                 foreach (Command comm in AllCommands)
@@ -133,12 +139,6 @@ namespace Connect_configurator
                         break;
                     }
                 }
-            }
-            else
-            if (Anycomand == true)
-            {
-                string message = AnyComandText + "\r";
-                sendToPort(message);
             }
             else
             if (Getpassport == true)

@@ -27,13 +27,14 @@ namespace ConnectConfiguratorTests
                 ui.Get<TextBox>("textBoxCommand1").Text = "500";
                 ui.Click("pbSend_Click");
                 Assert.Contains(">>>: $05;TPASS: 11111;setbusspeed 500;", Log(ui));
-                Assert.Contains("<BUS SPEED 500>", Log(ui));
+                Assert.Contains("<BUS SPEED 500>", ui.Get<TextBox>("tbCommandResult").Text);
                 ui.Click("pbClear_Click");
                 Assert.Equal("", Log(ui));
 
-                ui.Get<TextBox>("textBoxCommand1").Text = "";
                 ui.Select(ui.Node("getbusstatus"));
                 ui.Click("pbRequest_Click");
+                Assert.Contains(">>>: $05;TPASS: 11111;getbusstatus;\r", Log(ui));
+                Assert.Contains("<BUS STATUS: ", ui.Get<TextBox>("tbCommandResult").Text);
                 Assert.Contains("Скорость шины: 500\r\n", Log(ui));
             }
         }
@@ -43,12 +44,15 @@ namespace ConnectConfiguratorTests
         {
             using (Ui ui = Scanned())
             {
+                ui.Click("pbAP_Click");
+                ui.Select(ui.Node("getbusstatus"));
                 ui.Click("pbTerminal_Click");
                 Form terminal = ui.Get<Form>("Form_T");
-                terminal.Controls.OfType<TextBox>().Single().Text = "$07;TPASS: 11111;getbusstatus;";
+                terminal.Controls.OfType<TextBox>().Single(t => !t.ReadOnly).Text = "$07;TPASS: 11111;getbusstatus;";
                 terminal.Controls.OfType<Button>().Single().PerformClick();
-                Assert.Contains(">>>: $07;TPASS: 11111;getbusstatus;", Log(ui));
-                Assert.Contains("Статус CAN-шины: 1\r\nСкорость шины: 250\r\nСчетчик состояний BUS OFF: 0\r\nСчетчик принятых пакетов: 2\r\nСчетчик переданных пакетов: 1\r\n", Log(ui));
+                string shown = terminal.Controls.OfType<TextBox>().Single(t => t.ReadOnly).Text;
+                Assert.Contains(">>>: $07;TPASS: 11111;getbusstatus;", shown);
+                Assert.Contains("Статус CAN-шины: 1\r\nСкорость шины: 250\r\nСчетчик состояний BUS OFF: 0\r\nСчетчик принятых пакетов: 2\r\nСчетчик переданных пакетов: 1\r\n", shown);
                 Assert.False(ui.Form.Anycomand);
             }
         }
