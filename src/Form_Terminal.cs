@@ -40,7 +40,9 @@ namespace Connect_configurator
             owner.Anycomand = true;
             owner.dataExchange(sender, e);
             owner.Anycomand = false;
-            tbLog.Text = owner.tbComResult.Text;
+            // Each sent frame ends in its own '\r' before the log's "\r\n"; Mono draws that lone
+            // '\r' as a line of no height, so the lines after it overlap.
+            tbLog.Text = owner.tbComResult.Text.Replace("\r\r\n", "\r\n");
         }
 
         void Form_Terminal_FormClosed(object sender, FormClosedEventArgs e)
