@@ -178,6 +178,9 @@ namespace Connect_configurator {
                                 string temp4 = Convert.ToString(Convert.ToInt32(temp2, 2), 16).ToUpper();
                                 by = by + temp3 + temp4;
                             }
+                            if (by.Length < 512) {
+                                by = by.PadRight(512, 'F');
+                            }
                             int length = by.Length;
                             progressBar1.Value = 0;
                             // This is the progress share of one packet: 512 chars * 100 / total
@@ -299,7 +302,9 @@ namespace Connect_configurator {
                                     breakbool = true;
                                 }
                             }
-                            MessageBox.Show(mbBootFinish);
+                            if (!response.Contains("ERR") && response != "") {
+                                MessageBox.Show(mbBootFinish);
+                            }
                         }
                     } catch (Exception ex) {
                         MessageBox.Show(ex.Message);

@@ -61,6 +61,8 @@ namespace Connect_configurator
             {
                 if (d.nodeMain == activenode)
                 {
+                    label2.Visible = false;
+                    tbCommandResult.Visible = false;
                     labeltunes.Visible = false; // скрываем надпись о настройке на панели параметров
                     param1node = activenode;
                     paneltabControl.Controls.Add(labelAddress);
@@ -570,10 +572,10 @@ namespace Connect_configurator
                     textBoxAddress.Size = new Size(230, 20);
                     textBoxAddress.BorderStyle = BorderStyle.FixedSingle;
                     textBoxAddress.ForeColor = Color.FromArgb(3, 76, 144);
-                    // The address is taken as everything from seven characters past the label's
-                    // start, with semicolons stripped. For example, in "Адрес: 12;" the label
-                    // starts at 0, "Адрес: " is seven characters long, and the result is "12".
-                    textBoxAddress.Text = param1secretnode.Text.Substring(start + 7).Replace(";", "");
+                    // The address is taken as everything past the label and its space, with
+                    // semicolons stripped. For example, in "Адрес: 12;" the label starts at 0,
+                    // "Адрес: " is seven characters long, and the result is "12".
+                    textBoxAddress.Text = param1secretnode.Text.Substring(start + (currentlang != "eng" ? "Адрес: " : "Address: ").Length).Replace(";", "");
                 }
 
                 // Any settings node whose text contains "ID" is treated as a parameter. A device

@@ -467,7 +467,7 @@ namespace Connect_configurator
 						flag2 = true;
 						varnum = i;
 						AllGroups[i].Variable = AllVariables[varFoundNum].Name;
-						AllGroups[i].nodeMain.Text = AllGroups[i].Name + ", Переменная: " + AllVariables[varFoundNum].Name;
+						AllGroups[i].nodeMain.Text = AllGroups[i].Name + (currentlang == "eng" ? ", Variable: " : ", Переменная: ") + AllVariables[varFoundNum].Name;
 						break;
 					}
 				}

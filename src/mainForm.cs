@@ -598,13 +598,13 @@ private IContainer components = null;
             }
             else
             {
-                // The port name and baud rate are taken from the combo boxes as typed.
-                // Convert.ToInt32 throws on an empty or non-numeric speed, and this happens
-                // outside the try, so no error message is shown.
-                serialPort1.PortName = portnamecbox1.Text;
-                serialPort1.BaudRate = Convert.ToInt32(portspeedcbox1.Text);
+                // The port name and baud rate are taken from the combo boxes as typed. An empty
+                // port name or an empty or non-numeric speed throws inside the try, so it gets
+                // the same error message as a port that does not open.
                 try
                 {
+                    serialPort1.PortName = portnamecbox1.Text;
+                    serialPort1.BaudRate = Convert.ToInt32(portspeedcbox1.Text);
                     serialPort1.Open();
                     pictureBox_connect1.Image = ConnectPortactive;
                     labelportstatus.Text = labelComPortOpen;
@@ -696,8 +696,9 @@ private IContainer components = null;
 
                 // The timestamp in the name makes each report file unique per second.
                 // FileMode.Append would add to an existing file of the same name. The relative
-                // "Report/" folder is resolved against the current directory and must already
-                // exist, or the FileStream constructor throws.
+                // "Report/" folder is resolved against the current directory and is made there
+                // when it is missing.
+                Directory.CreateDirectory("Report");
                 swRepFile = new StreamWriter(new FileStream("Report/rep_" + filename1 + "_" + DateTime.Now.ToString("dd.MM.yyyy_HHmmss") + ".txt", FileMode.Append));
 
                 for (int i = 0; i < AllDevices.Count; i++)

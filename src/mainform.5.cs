@@ -393,15 +393,15 @@ namespace Connect_configurator
             }
         }
         /// <summary>
-        /// Returns the index of the first device whose name and address both match, or -1. Hidden
-        /// devices are also found.
+        /// Returns the index of the first visible device whose name and address both match, or -1.
+        /// A one-digit address also matches the form padded with '0' that incertfileintree stores.
         /// </summary>
         private int deviceexistintree(string address, string device)
         {
             int needdeleteindex = -1;
             for (int i = 0; i < AllDevices.Count; i++)
             {
-                if (AllDevices[i].deviceName == device && AllDevices[i].deviceAddress == address)
+                if (AllDevices[i].visible && AllDevices[i].deviceName == device && (AllDevices[i].deviceAddress == address || AllDevices[i].deviceAddress == "0" + address))
                 {
                     needdeleteindex = i;
                     break;
@@ -410,13 +410,13 @@ namespace Connect_configurator
             return needdeleteindex;
         }
         /// <summary>
-        /// The library file is looked up in the "lib" folder under the current working directory,
-        /// not the program folder.
+        /// The library file is looked up in the "lib" folder of the program folder, whatever the
+        /// current working directory.
         /// </summary>
         private void loadlibfile(string devicename,string firmware,string address)
         {
             int flag = 0;
-            string path = Directory.GetCurrentDirectory();
+            string path = AppDomain.CurrentDomain.BaseDirectory;
             path += "\\lib";
             string[] filenames = Directory.GetFiles(path);
             string fileresult=null;
@@ -713,7 +713,7 @@ namespace Connect_configurator
                         if (tbComResult.InvokeRequired)
                         {
                             tbComResult.Invoke(new Action<string>(s => tbComResult.AppendText(s)), tbcomresultvalue);
-                            tvMainTree.Invoke(new Action<TreeNode>(s => tvMainTree.Nodes.Add(s)), busstatusvalue);
+                            tvMainTree.Invoke(new Action<string>(s => tvMainTree.Nodes.Add(s)), busstatusvalue);
                         }
                         else
                         {
@@ -822,15 +822,14 @@ namespace Connect_configurator
                         addresspos = param1node.Text.IndexOf("Адрес:");
                         labellength = 6;
                     }    
-                    // Exactly two characters after "Address: " or "Адрес: " are replaced, which
-                    // relies on stored addresses being padded to two digits. For example, "Device
-                    // X Address: 05" with "12" gives "Device X Address: 12". A three-digit address
-                    // leaves its last digit behind.
-                    param1node.Text = param1node.Text.Substring(0, addresspos + labellength + 1) + newvardata + param1node.Text.Substring(addresspos + labellength + 3);
+                    // The old address after "Address: " or "Адрес: " is replaced up to the '.'
+                    // that follows it. For example, "Address: 123. Device: X" with "12" gives
+                    // "Address: 12. Device: X".
+                    param1node.Text = param1node.Text.Substring(0, addresspos + labellength + 1) + newvardata + param1node.Text.Substring(param1node.Text.IndexOf('.', addresspos));
                     AllDevices[i].nodeVar.Text = param1node.Text;
-                    // If the device has no 0200 parameter, index 0 is used, which is the first
-                    // parameter of the whole list.
-                    int parrentpar = 0;
+                    // If the device has no 0200 parameter, parrentpar stays -1 and no parameter is
+                    // changed.
+                    int parrentpar = -1;
                     for (int j = 0; j < AllParametrs.Count; j++)
                     {
                         if (AllParametrs[j].ID == "0200" & AllParametrs[j].parrentDevice == i)
@@ -844,14 +843,20 @@ namespace Connect_configurator
                     if (newAdd == AllDevices[i].deviceAddress)
                     {
                         AllDevices[i].newDeviceAddress = null;
-                        AllParametrs[parrentpar].Value = AllDevices[i].deviceAddress;
-                        AllParametrs[parrentpar].selected = false;
+                        if (parrentpar > -1)
+                        {
+                            AllParametrs[parrentpar].Value = AllDevices[i].deviceAddress;
+                            AllParametrs[parrentpar].selected = false;
+                        }
                     }
                     else
                     {
                         AllDevices[i].newDeviceAddress = newvardata;
-                        AllParametrs[parrentpar].Value = newvardata;
-                        AllParametrs[parrentpar].selected = true;
+                        if (parrentpar > -1)
+                        {
+                            AllParametrs[parrentpar].Value = newvardata;
+                            AllParametrs[parrentpar].selected = true;
+                        }
                         paramscount = paramscount + 1;
                     }
                     

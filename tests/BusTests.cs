@@ -46,6 +46,10 @@ namespace ConnectConfiguratorTests
                 ui.Click("pictureBox_connect1_Click");
                 Assert.Equal(new[] { "Ошибка при установке соединения с выбранным портом" }, ui.Messages);
                 Assert.False(ui.Get<SerialPort>("serialPort1").IsOpen);
+
+                ui.Get<ComboBox>("portspeedcbox1").Text = "";
+                ui.Click("pictureBox_connect1_Click");
+                Assert.Equal(new[] { "Ошибка при установке соединения с выбранным портом", "Ошибка при установке соединения с выбранным портом" }, ui.Messages);
             }
         }
 
@@ -61,6 +65,16 @@ namespace ConnectConfiguratorTests
                 Assert.Equal(3, ui.MainTree.Nodes.Count);
                 Assert.True(ui.Get<bool>("AddrParam"));
                 Assert.True(ui.Get<PictureBox>("pbBoot").Enabled);
+
+                // A passport asked again from the terminal, each device replaced: still one of each.
+                ui.Click("pbTerminal_Click");
+                Form terminal = ui.Get<Form>("Form_T");
+                terminal.Controls.OfType<TextBox>().Single(t => !t.ReadOnly).Text = "$FE;TPASS: 11111;getpassport;";
+                ui.Answer("Yes", "Yes", "Yes", "OK", "Yes", "Yes", "Yes", "OK");
+                for (int i = 0; i < 2; i++)
+                    terminal.Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal(3, ui.List("AllDevices").Cast<object>().Count(d => (bool)Ui.Member(d, "visible")));
+                Assert.Equal(3, ui.MainTree.Nodes.Count);
             }
         }
 
@@ -82,9 +96,15 @@ namespace ConnectConfiguratorTests
                 Assert.Equal("Обнаружены дубликаты адресов. Данная ситуация недопустима. Отправка настроек в систему прекращена", ui.Messages.Last());
                 Assert.True(ui.Get<bool>("AddrParam"));
 
+                address.Text = "123";
+                ui.Click("textBoxAddress_Leave");
                 address.Text = "12";
                 ui.Click("textBoxAddress_Leave");
                 Assert.StartsWith("Адрес: 12.", ui.MainTree.Nodes[0].Text);
+                ui.Select(ui.MainTree.Nodes[2]);
+                address.Text = "20";
+                ui.Click("textBoxAddress_Leave");
+                Assert.Equal("12", ui.Value("0200"));
                 ui.Messages.Clear();
                 ui.Answer("Yes").Click("pbAP_Click");
                 Assert.Equal(new[] { "У вас остались несохраненные адреса. Вы желаете применить изменения? При отказе - изменения будут отменены", "Обмен информацией с шиной закончен" }, ui.Messages);

@@ -248,8 +248,7 @@ namespace ConnectConfiguratorTests
         {
             string saved = Path.GetFullPath("saved.cfg.xml");
             File.Delete(saved);
-            Directory.CreateDirectory("Report");
-            string[] reportsBefore = Directory.GetFiles("Report");
+            if (Directory.Exists("Report")) Directory.Delete("Report", true);
             string[] main, vars;
             using (Ui ui = Opened())
             {
@@ -261,7 +260,7 @@ namespace ConnectConfiguratorTests
                 main = Texts(ui.MainTree);
                 vars = Texts(ui.VarTree);
             }
-            string report = File.ReadAllText(Directory.GetFiles("Report", "rep_saved_*.txt").Except(reportsBefore).Single());
+            string report = File.ReadAllText(Directory.GetFiles("Report", "rep_saved_*.txt").Single());
             Assert.Contains("CAN датчик 1 (par 0301-0306); Переменная: Обороты двигателя; От устройства: TR100;", report);
             Assert.DoesNotContain("CAN датчик 2", report);
             using (Ui ui = new Ui())
