@@ -318,7 +318,7 @@ namespace Connect_configurator {
             tvMainTree.CollapseAll();
             TreeNodeCollection tnc = tvMainTree.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive9(search, n);
+                ExpandMatchesRecursive(search, n);
             }
         }
 
@@ -327,7 +327,7 @@ namespace Connect_configurator {
             tvVariables.CollapseAll();
             TreeNodeCollection tnc = tvVariables.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive9(search, n);
+                ExpandMatchesRecursive(search, n);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Connect_configurator {
         /// Every match expands all of its ancestors. The match itself stays collapsed, and a
         /// substring search matches many nodes.
         /// </summary>
-        private void SearchRecursive9(string search, TreeNode tn) {
+        private void ExpandMatchesRecursive(string search, TreeNode tn) {
             if (tn.Text.Contains(search)) {
                 TreeNode tempnode = tn;
                 while (true) {
@@ -348,7 +348,7 @@ namespace Connect_configurator {
                 }
             }
             foreach (TreeNode trr in tn.Nodes) {
-                SearchRecursive9(search, trr);
+                ExpandMatchesRecursive(search, trr);
             }
         }
 
@@ -534,10 +534,10 @@ namespace Connect_configurator {
             }
         }
 
-        private void DeleteNode1(TreeView treeview, string search) {
+        private void DeleteSectionNode(TreeView treeview, string search) {
             deletenode = null;
             while (true) {
-                CallRecursive100(treeview, search);
+                CallRecursiveSection(treeview, search);
                 if (deletenode != null) {
                     deletenode = null;
                 } else {
@@ -546,10 +546,10 @@ namespace Connect_configurator {
             }
         }
 
-        private void CallRecursive100(TreeView treeView, string search) {
+        private void CallRecursiveSection(TreeView treeView, string search) {
             TreeNodeCollection tnc = treeView.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive100(n, search);
+                SearchRecursiveSection(n, search);
                 if (deletenode != null) {
                     try {
                         deletenode.Remove();
@@ -560,7 +560,7 @@ namespace Connect_configurator {
             }
         }
 
-        private void SearchRecursive100(TreeNode treeNode, string search) {
+        private void SearchRecursiveSection(TreeNode treeNode, string search) {
             if (treeNode != null) {
                 // This has the same shape as SearchRecursive, but with a different set of section
                 // names to strip. search is not used here either.
@@ -571,18 +571,18 @@ namespace Connect_configurator {
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive100(trr, search);
+                SearchRecursiveSection(trr, search);
             }
         }
 
         private void searchnodebypath(TreeView tv, string path) {
-            CallRecursive2(tv, path);
+            CallRecursivePath(tv, path);
         }
 
-        private void CallRecursive2(TreeView treeView, string path) {
+        private void CallRecursivePath(TreeView treeView, string path) {
             TreeNodeCollection tnc = treeView.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive2(n, path);
+                SearchRecursivePath(n, path);
             }
         }
 
@@ -591,7 +591,7 @@ namespace Connect_configurator {
         /// match, the last one in walk order wins in activesecretnode, and a previous result is
         /// kept when nothing matches.
         /// </summary>
-        private void SearchRecursive2(TreeNode treeNode, string path) {
+        private void SearchRecursivePath(TreeNode treeNode, string path) {
             if (treeNode != null) {
                 if ((((treeNode.FullPath.Replace(" название:", "")).Replace("Параметр ", "")).Replace("Датчик ", ""))
                     .Replace(";", "") == path) {
@@ -599,30 +599,30 @@ namespace Connect_configurator {
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive2(trr, path);
+                SearchRecursivePath(trr, path);
             }
         }
 
         private void ReplaceInNode(TreeView treeView, string str, string newstr) {
             TreeNodeCollection tnc = treeView.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive4(n, str, newstr);
+                ReplaceRecursive(n, str, newstr);
             }
         }
 
-        private void SearchRecursive4(TreeNode treeNode, string str, string newstr) {
+        private void ReplaceRecursive(TreeNode treeNode, string str, string newstr) {
             if (treeNode != null) {
                 treeNode.Text = treeNode.Text.Replace(str, newstr);
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive4(trr, str, newstr);
+                ReplaceRecursive(trr, str, newstr);
             }
         }
 
         private void setimages(TreeView treeView) {
             TreeNodeCollection tnc = treeView.Nodes;
             foreach (TreeNode n in tnc) {
-                SearchRecursive5(n);
+                SetImageRecursive(n);
             }
         }
 
@@ -630,7 +630,7 @@ namespace Connect_configurator {
         /// The first matching keyword sets the icon, so the order of the tests matters. For
         /// example, a node whose text holds both "Группа" and "ID" gets the group icon 3.
         /// </summary>
-        private void SearchRecursive5(TreeNode treeNode) {
+        private void SetImageRecursive(TreeNode treeNode) {
             if (treeNode != null) {
                 if (treeNode.Text.Contains("Описание")) {
                     treeNode.ImageIndex = 2;
@@ -657,7 +657,7 @@ namespace Connect_configurator {
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive5(trr);
+                SetImageRecursive(trr);
             }
         }
 
@@ -666,7 +666,7 @@ namespace Connect_configurator {
         /// globalmessage. The four characters after "ID: " are the parameter position, for example
         /// "0200".
         /// </summary>
-        private void SearchRecursive61(TreeNode treeNode, string comand) {
+        private void AddParamMessageRecursive(TreeNode treeNode, string comand) {
             if (treeNode != null) {
                 if (treeNode.Text.Contains("ID:")) {
                     if (treeNode.Checked == true) {
@@ -724,7 +724,7 @@ namespace Connect_configurator {
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive61(trr, comand);
+                AddParamMessageRecursive(trr, comand);
             }
         }
 
@@ -733,7 +733,7 @@ namespace Connect_configurator {
         /// option label, with its trailing ';' cut, and the result is copied into tvMainTree under
         /// the node whose "Address:" text matches.
         /// </summary>
-        private void SearchRecursive17(TreeNode treeNode, string param, string value, string address) {
+        private void ShowReceivedValueRecursive(TreeNode treeNode, string param, string value, string address) {
             if (treeNode.Text.Contains(param)) {
                 if (treeNode.Nodes.Count > 0) {
                     if (treeNode.Nodes.Count > 1) {
@@ -752,14 +752,14 @@ namespace Connect_configurator {
                     foreach (TreeNode tn99 in tvMainTree.Nodes) {
                         if (tn99.Text.Contains("Адрес: " + address) || tn99.Text.Contains("Address: " + address)) {
                             if (tn99.Nodes[0] != null) {
-                                SearchRecursive18(tn99, param, value);
+                                SetParamValueRecursive(tn99, param, value);
                             }
                         }
                     }
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive17(trr, param, value, address);
+                ShowReceivedValueRecursive(trr, param, value, address);
             }
         }
 
@@ -767,14 +767,14 @@ namespace Connect_configurator {
         /// Every node whose text contains param gets its first child text set to value, anywhere
         /// below treeNode.
         /// </summary>
-        private void SearchRecursive18(TreeNode treeNode, string param, string value) {
+        private void SetParamValueRecursive(TreeNode treeNode, string param, string value) {
             if (treeNode.Text.Contains(param)) {
                 if (treeNode.Nodes.Count > 0) {
                     treeNode.Nodes[0].Text = value;
                 }
             }
             foreach (TreeNode trr in treeNode.Nodes) {
-                SearchRecursive18(trr, param, value);
+                SetParamValueRecursive(trr, param, value);
             }
         }
 

@@ -683,7 +683,7 @@ namespace Connect_configurator
 						if (p.nodeMain == e.Node) { p.selected = true; break; }
 					}
 				}
-				else { if (!block) { SearchRecursive1(e.Node, true); } }
+				else { if (!block) { CheckRecursive(e.Node, true); } }
 			}
 			else
 			{
@@ -695,12 +695,12 @@ namespace Connect_configurator
 						if (p.nodeMain == e.Node) { p.selected = false; break; }
 					}
 				}
-				else { if (!block) { SearchRecursive1(e.Node, false); } }
+				else { if (!block) { CheckRecursive(e.Node, false); } }
 			}
 		}
 
 		//поиск с рекурсией по проверке подчиненных устройств
-		void SearchRecursive1(TreeNode treeNode, bool check)
+		void CheckRecursive(TreeNode treeNode, bool check)
 		{
 			// block is set again on every recursive call and cleared when each call returns, so it
 			// is already false when the first child's call finishes, while later siblings are
@@ -726,7 +726,7 @@ namespace Connect_configurator
 			// treeNode.Nodes is used even after the null test above, so a null node throws here.
 			foreach (TreeNode tn in treeNode.Nodes)
 			{
-				SearchRecursive1(tn, check);
+				CheckRecursive(tn, check);
 			}
 			block = false;
 		}
