@@ -102,22 +102,23 @@ namespace Connect_configurator {
         }
 
         void pbBoot_Click(object sender, EventArgs e) {
-            // Firmware goes to exactly one checked device. ii holds its index only when kol is 1.
-            int kol = 0, ii = -1;
+            // Firmware goes to exactly one checked device. checkedindex holds its index only when
+            // checkedcount is 1.
+            int checkedcount = 0, checkedindex = -1;
             for (int i = 0; i < AllDevices.Count; i++) {
                 if (AllDevices[i].nodeMain.Checked == true) {
-                    kol++;
-                    ii = i;
+                    checkedcount++;
+                    checkedindex = i;
                 }
             }
-            if (kol == 0) {
+            if (checkedcount == 0) {
                 MessageBox.Show(mbSelectDevice);
             } else {
-                if (kol > 1) {
+                if (checkedcount > 1) {
                     MessageBox.Show(mbSelectDevice2);
                 } else {
                     try {
-                        string address = AllDevices[ii].addressHEX;
+                        string address = AllDevices[checkedindex].addressHEX;
                         // A device whose address is still one of the two unset-address markers
                         // cannot be addressed on the bus, so the upload stops here.
                         if (address == "не задано" || address == "not set") {
@@ -150,33 +151,30 @@ namespace Connect_configurator {
                             serialPort1.WriteLine("$$" + address + ";TPASS: " + tbPassword.Text + ";booterase;\r");
                             tbComResult.Text = "$$" + address + ";TPASS: " + tbPassword.Text + ";booterase;\r\n" + tbComResult.Text;
                             System.Threading.Thread.Sleep(2000);
-                            string response10 = serialPort1.ReadExisting();
-                            tbComResult.Text = response10 + tbComResult.Text;
-                            if (response10.Contains("ERR")) {
+                            string eraseresponse = serialPort1.ReadExisting();
+                            tbComResult.Text = eraseresponse + tbComResult.Text;
+                            if (eraseresponse.Contains("ERR")) {
                                 flerase = false;
-                                MessageBox.Show(mbBootError + response10);
+                                MessageBox.Show(mbBootError + eraseresponse);
                             }
                         }
                         if ((response.Contains("EMPTY")) || (flerase)) {
-                            // contents is read but not used for the upload; only the raw bytes are
-                            // sent.
-                            string contents = File.ReadAllText(tempfile, Encoding.Default);
                             byte[] binbyte = File.ReadAllBytes(tempfile);
                             string by = "";
                             // Each file byte becomes exactly two uppercase hex digits, high nibble
                             // first. For example, 0x3A gives "3A" and 5 gives "05", so the hex
                             // text is always twice the file length.
                             for (int i = 0; i < binbyte.Length; i++) {
-                                string temp = Convert.ToString(binbyte[i], 2);
-                                while (temp.Length < 8) {
-                                    temp = "0" + temp;
+                                string bits = Convert.ToString(binbyte[i], 2);
+                                while (bits.Length < 8) {
+                                    bits = "0" + bits;
                                 }
-                                string temp1 = temp.Substring(0, 4);
-                                string temp2 = temp.Substring(4);
+                                string highbits = bits.Substring(0, 4);
+                                string lowbits = bits.Substring(4);
 
-                                string temp3 = Convert.ToString(Convert.ToInt32(temp1, 2), 16).ToUpper();
-                                string temp4 = Convert.ToString(Convert.ToInt32(temp2, 2), 16).ToUpper();
-                                by = by + temp3 + temp4;
+                                string highhex = Convert.ToString(Convert.ToInt32(highbits, 2), 16).ToUpper();
+                                string lowhex = Convert.ToString(Convert.ToInt32(lowbits, 2), 16).ToUpper();
+                                by = by + highhex + lowhex;
                             }
                             if (by.Length < 512) {
                                 by = by.PadRight(512, 'F');
@@ -187,7 +185,7 @@ namespace Connect_configurator {
                             // chars. For example, 2048 hex chars (a 1024-byte file) give 25% per
                             // packet. The sum is clamped to 100 below because the padded last
                             // packet can push it over.
-                            double procent1 = 51200 / Convert.ToDouble(length);
+                            double procentpacket = 51200 / Convert.ToDouble(length);
                             double procentsum = 0;
                             bool breakbool = false;
                             int countpacket = 0;
@@ -204,56 +202,56 @@ namespace Connect_configurator {
                                 while (dwadress.Length < 32) {
                                     dwadress = "0" + dwadress;
                                 }
-                                string temp111 = dwadress.Substring(0, 4);
-                                string temp21 = dwadress.Substring(4, 4);
-                                string temp32 = dwadress.Substring(8, 4);
-                                string temp4 = dwadress.Substring(12, 4);
-                                string temp5 = dwadress.Substring(16, 4);
-                                string temp6 = dwadress.Substring(20, 4);
-                                string temp7 = dwadress.Substring(24, 4);
-                                string temp8 = dwadress.Substring(28);
+                                string bits0 = dwadress.Substring(0, 4);
+                                string bits1 = dwadress.Substring(4, 4);
+                                string bits2 = dwadress.Substring(8, 4);
+                                string bits3 = dwadress.Substring(12, 4);
+                                string bits4 = dwadress.Substring(16, 4);
+                                string bits5 = dwadress.Substring(20, 4);
+                                string bits6 = dwadress.Substring(24, 4);
+                                string bits7 = dwadress.Substring(28);
 
-                                string temp9 = Convert.ToString(Convert.ToInt32(temp111, 2), 16).ToUpper();
-                                string temp10 = Convert.ToString(Convert.ToInt32(temp21, 2), 16).ToUpper();
-                                string temp11 = Convert.ToString(Convert.ToInt32(temp32, 2), 16).ToUpper();
-                                string temp12 = Convert.ToString(Convert.ToInt32(temp4, 2), 16).ToUpper();
-                                string temp13 = Convert.ToString(Convert.ToInt32(temp5, 2), 16).ToUpper();
-                                string temp14 = Convert.ToString(Convert.ToInt32(temp6, 2), 16).ToUpper();
-                                string temp15 = Convert.ToString(Convert.ToInt32(temp7, 2), 16).ToUpper();
-                                string temp16 = Convert.ToString(Convert.ToInt32(temp8, 2), 16).ToUpper();
+                                string hex0 = Convert.ToString(Convert.ToInt32(bits0, 2), 16).ToUpper();
+                                string hex1 = Convert.ToString(Convert.ToInt32(bits1, 2), 16).ToUpper();
+                                string hex2 = Convert.ToString(Convert.ToInt32(bits2, 2), 16).ToUpper();
+                                string hex3 = Convert.ToString(Convert.ToInt32(bits3, 2), 16).ToUpper();
+                                string hex4 = Convert.ToString(Convert.ToInt32(bits4, 2), 16).ToUpper();
+                                string hex5 = Convert.ToString(Convert.ToInt32(bits5, 2), 16).ToUpper();
+                                string hex6 = Convert.ToString(Convert.ToInt32(bits6, 2), 16).ToUpper();
+                                string hex7 = Convert.ToString(Convert.ToInt32(bits7, 2), 16).ToUpper();
 
-                                string packetaddr = temp9 + temp10 + temp11 + temp12 + temp13 + temp14 + temp15 + temp16;
+                                string packetaddr = hex0 + hex1 + hex2 + hex3 + hex4 + hex5 + hex6 + hex7;
                                 string forcrc = packetaddr + fpacket;
-                                int length1 = forcrc.Length;
+                                int remaining = forcrc.Length;
                                 // CRC calculate
                                 ushort crcaccum = 0xFFFF;
-                                while (length1 > 0) {
-                                    byte temp = Convert.ToByte(forcrc[forcrc.Length - length1]);
-                                    crcaccum = (ushort)(((uint)crcaccum) ^ ((uint)(temp++ << 8)));
+                                while (remaining > 0) {
+                                    byte ch = Convert.ToByte(forcrc[forcrc.Length - remaining]);
+                                    crcaccum = (ushort)(crcaccum ^ (ch << 8));
                                     for (byte i1 = 0; i1 < 8; i1++) {
                                         if ((crcaccum & 0x8000) != 0x8000) {
-                                            crcaccum = (ushort)(((uint)crcaccum) << 1);
+                                            crcaccum = (ushort)(crcaccum << 1);
                                         } else {
-                                            crcaccum = (ushort)(((uint)crcaccum << 1) ^ 0x1021);
+                                            crcaccum = (ushort)((crcaccum << 1) ^ 0x1021);
                                         }
                                     }
-                                    length1--;
+                                    remaining--;
                                 }
-                                // Transfrom to 4x DW
-                                string crcaccum1 = Convert.ToString(((int)crcaccum), 2);
-                                while (crcaccum1.Length < 16) {
-                                    crcaccum1 = "0" + crcaccum1;
+                                // Transform to 4x DW
+                                string crcbits = Convert.ToString(crcaccum, 2);
+                                while (crcbits.Length < 16) {
+                                    crcbits = "0" + crcbits;
                                 }
-                                string v0 = crcaccum1.Substring(0, 4);
-                                string v1 = crcaccum1.Substring(4, 4);
-                                string v2 = crcaccum1.Substring(8, 4);
-                                string v3 = crcaccum1.Substring(12, 4);
+                                string crcbits0 = crcbits.Substring(0, 4);
+                                string crcbits1 = crcbits.Substring(4, 4);
+                                string crcbits2 = crcbits.Substring(8, 4);
+                                string crcbits3 = crcbits.Substring(12, 4);
 
-                                string v10 = Convert.ToString(Convert.ToInt32(v0, 2), 16).ToUpper();
-                                string v11 = Convert.ToString(Convert.ToInt32(v1, 2), 16).ToUpper();
-                                string v12 = Convert.ToString(Convert.ToInt32(v2, 2), 16).ToUpper();
-                                string v13 = Convert.ToString(Convert.ToInt32(v3, 2), 16).ToUpper();
-                                string crcpost = v10 + v11 + v12 + v13;
+                                string crchex0 = Convert.ToString(Convert.ToInt32(crcbits0, 2), 16).ToUpper();
+                                string crchex1 = Convert.ToString(Convert.ToInt32(crcbits1, 2), 16).ToUpper();
+                                string crchex2 = Convert.ToString(Convert.ToInt32(crcbits2, 2), 16).ToUpper();
+                                string crchex3 = Convert.ToString(Convert.ToInt32(crcbits3, 2), 16).ToUpper();
+                                string crcpost = crchex0 + crchex1 + crchex2 + crchex3;
                                 string pac = forcrc + crcpost;
                                 response = "";
                                 // Stale input is dropped before sending, so the reply read below
@@ -283,7 +281,7 @@ namespace Connect_configurator {
                                 }
                                 // Progress still advances on the pass that hit an error, before
                                 // the loop exits.
-                                procentsum += procent1;
+                                procentsum += procentpacket;
                                 if (procentsum > 100) {
                                     procentsum = 100;
                                 }
@@ -296,7 +294,6 @@ namespace Connect_configurator {
                                     by = by.Substring(512);
                                     if (by.Length < 512) {
                                         by = by.PadRight(512, 'F');
-                                        int tempvar2 = by.Length;
                                     }
                                 } else {
                                     breakbool = true;
