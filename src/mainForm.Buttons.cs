@@ -422,7 +422,7 @@ namespace Connect_configurator {
         /// </summary>
         void pbAP_Click(object sender, EventArgs e) {
             if (AddrParam) {
-                bool flag = true;
+                bool leaveAddressMode = true;
                 foreach (Device d in AllDevices) {
                     if (d.newDeviceAddress != null) {
                         DialogResult result = MessageBox.Show(mbAddressSave, mbTitleWarning, MessageBoxButtons.YesNo);
@@ -454,7 +454,7 @@ namespace Connect_configurator {
                                 }
                             } else {
                                 MessageBox.Show(mbAddressSaveError);
-                                flag = false;
+                                leaveAddressMode = false;
                             }
                         } else {
                             foreach (Device dev in AllDevices) {
@@ -464,7 +464,7 @@ namespace Connect_configurator {
                         break;
                     }
                 }
-                if (flag) {
+                if (leaveAddressMode) {
                     AddrParam = false;
                     pbAP.Image = this.ParamBlue;
                     createTrees();
@@ -668,7 +668,6 @@ namespace Connect_configurator {
                 if (treeNode.Text.Contains("ID:")) {
                     if (treeNode.Checked == true) {
                         deviceflag = true;
-                        string tempstr = treeNode.FullPath;
                         string paramvalue = "";
                         int nn = treeNode.Text.IndexOf("ID:");
                         string positionparam = treeNode.Text.Substring(nn + 4, 4);
@@ -700,11 +699,7 @@ namespace Connect_configurator {
                                     }
                                 }
                             } else {
-                                if (positionparam == "0200") {
-                                    paramvalue = treeNode.Nodes[0].Text;
-                                } else {
-                                    paramvalue = treeNode.Nodes[0].Text;
-                                }
+                                paramvalue = treeNode.Nodes[0].Text;
                             }
                         }
                         if (comand == "setparam") {
@@ -736,20 +731,20 @@ namespace Connect_configurator {
                     if (treeNode.Nodes.Count > 1) {
                         if (treeNode.Nodes[1].Nodes.Count == 2) {
                             if (treeNode.Nodes[1].Nodes[1].Text.Contains("Варианты")) {
-                                foreach (TreeNode tn100 in treeNode.Nodes[1].Nodes[1].Nodes) {
-                                    if (tn100.Nodes[0].Text == value) {
-                                        string tempstr2 = tn100.Text.Substring(tn100.Text.IndexOf(":") + 2);
-                                        value = tempstr2.Substring(0, tempstr2.Length - 1);
+                                foreach (TreeNode variantnode in treeNode.Nodes[1].Nodes[1].Nodes) {
+                                    if (variantnode.Nodes[0].Text == value) {
+                                        string varianttext = variantnode.Text.Substring(variantnode.Text.IndexOf(":") + 2);
+                                        value = varianttext.Substring(0, varianttext.Length - 1);
                                     }
                                 }
                             }
                         }
                     }
                     treeNode.Nodes[0].Text = value;
-                    foreach (TreeNode tn99 in tvMainTree.Nodes) {
-                        if (tn99.Text.Contains("Адрес: " + address) || tn99.Text.Contains("Address: " + address)) {
-                            if (tn99.Nodes[0] != null) {
-                                SetParamValueRecursive(tn99, param, value);
+                    foreach (TreeNode devicenode in tvMainTree.Nodes) {
+                        if (devicenode.Text.Contains("Адрес: " + address) || devicenode.Text.Contains("Address: " + address)) {
+                            if (devicenode.Nodes[0] != null) {
+                                SetParamValueRecursive(devicenode, param, value);
                             }
                         }
                     }
@@ -825,9 +820,9 @@ namespace Connect_configurator {
         /// 277 px on the right are kept for the side panel. The two trees split the remaining width
         /// in half.
         /// </summary>
-        private void Form1_Resize(object sender, EventArgs e) {
+        private void mainForm_Resize(object sender, EventArgs e) {
             panel2trees.Location = new Point(0, 0);
-            panel2trees.Size = new Size(Convert.ToInt32(panelmain.Size.Width - 277), panelmain.Size.Height);
+            panel2trees.Size = new Size(panelmain.Size.Width - 277, panelmain.Size.Height);
             paneltvVariables.Location = new Point(0, 0);
             paneltvVariables.Size = new Size(Convert.ToInt32(panel2trees.Size.Width * 0.5), panel2trees.Size.Height);
             paneltvMainTree.Location = new Point(Convert.ToInt32(panel2trees.Size.Width * 0.5), 0);

@@ -455,10 +455,10 @@ private IContainer components = null;
                 // The list is rebuilt, not appended to, so ports that have disappeared are
                 // dropped. GetPortNames can return an empty array, which leaves the list empty.
                 portnamecbox1.Items.Clear();
-                string[] s1 = SerialPort.GetPortNames();
-                foreach (string s11 in s1)
+                string[] ports = SerialPort.GetPortNames();
+                foreach (string port in ports)
                 {
-                    portnamecbox1.Items.Add(s11);
+                    portnamecbox1.Items.Add(port);
                 }
             }
             catch (Exception ex)
@@ -548,10 +548,10 @@ private IContainer components = null;
             try
             {
                 portnamecbox1.Items.Clear();
-                string[] s1 = SerialPort.GetPortNames();
-                foreach (string s11 in s1)
+                string[] ports = SerialPort.GetPortNames();
+                foreach (string port in ports)
                 {
-                    portnamecbox1.Items.Add(s11);
+                    portnamecbox1.Items.Add(port);
                 }
             }
             catch (Exception ex)
