@@ -53,8 +53,8 @@ namespace Connect_configurator
             // These flags make the plain-list checks exclusive, in this order: device, then
             // parameter, then command, then sensor group. The first kind that matches wins.
             bool clickOnDevice = false;
-            bool clickOnParam1 = false;
-            bool clickOnComm1 = false;
+            bool clickOnParam = false;
+            bool clickOnComm = false;
             // The device match compares node references, not text. Only the exact TreeNode object
             // stored in nodeMain counts as a hit.
             foreach (Device d in AllDevices) //клик на устройстве
@@ -161,12 +161,12 @@ namespace Connect_configurator
                             textBoxParam1.ForeColor = Color.FromArgb(3, 76, 144);
                             textBoxParam1.Text =  p.Value;
                         }
-                        clickOnParam1 = true;
+                        clickOnParam = true;
                     }
                 }
             }
 
-            if (!clickOnDevice && !clickOnParam1) //клик на команде
+            if (!clickOnDevice && !clickOnParam) //клик на команде
             {
                 // This loop has no break either. The last command bound to the node determines the
                 // header and the inputs.
@@ -241,14 +241,14 @@ namespace Connect_configurator
                             textBoxCommand2.BorderStyle = BorderStyle.FixedSingle;
                             textBoxCommand2.ForeColor = Color.FromArgb(3, 76, 144);
                         }
-                        clickOnComm1 = true;
+                        clickOnComm = true;
                     }
                 }
             }
             
             // This block is the fallback. Its hint label and the result area are hidden even when
             // the node is not a sensor, and the editors stay empty in that case.
-            if (!clickOnDevice && !clickOnParam1 && !clickOnComm1) //клик на датчике
+            if (!clickOnDevice && !clickOnParam && !clickOnComm) //клик на датчике
             {
                 label2.Visible = false;
                 tbCommandResult.Visible=false;

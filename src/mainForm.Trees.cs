@@ -49,8 +49,8 @@ namespace Connect_configurator
 				// the choices, Value is left as it was.
 				if (param.nodeMain == this.param1node)
 				{
-					if (checkBoxParam1.Checked) { checkBoxParam1.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam1.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam1.Checked) { checkBoxParam1.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam1.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -102,8 +102,8 @@ namespace Connect_configurator
 			{
 				if (param.nodeMain == this.param2node)
 				{
-					if (checkBoxParam2.Checked) { checkBoxParam2.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam2.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam2.Checked) { checkBoxParam2.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam2.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -145,8 +145,8 @@ namespace Connect_configurator
 			{
 				if (param.nodeMain == this.param3node)
 				{
-					if (checkBoxParam3.Checked) { checkBoxParam3.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam3.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam3.Checked) { checkBoxParam3.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam3.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -188,8 +188,8 @@ namespace Connect_configurator
 			{
 				if (param.nodeMain == this.param4node)
 				{
-					if (checkBoxParam4.Checked) { checkBoxParam4.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam4.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam4.Checked) { checkBoxParam4.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam4.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -231,8 +231,8 @@ namespace Connect_configurator
 			{
 				if (param.nodeMain == this.param5node)
 				{
-					if (checkBoxParam5.Checked) { checkBoxParam5.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam5.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam5.Checked) { checkBoxParam5.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam5.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -274,8 +274,8 @@ namespace Connect_configurator
 			{
 				if (param.nodeMain == this.param6node)
 				{
-					if (checkBoxParam6.Checked) { checkBoxParam6.Text = "Включен"; param.Value = Convert.ToString(1); }
-					else { checkBoxParam6.Text = "Выключен"; param.Value = Convert.ToString(0); }
+					if (checkBoxParam6.Checked) { checkBoxParam6.Text = "Включен"; param.Value = "1"; }
+					else { checkBoxParam6.Text = "Выключен"; param.Value = "0"; }
 					break;
 				}
 			}
@@ -411,23 +411,23 @@ namespace Connect_configurator
 		}
 
 		/// <summary>
-		/// flag1 lets the node under the cursor be selected only once per drag, on the first
-		/// DragOver, so the node being dragged stays selected while the mouse moves on. A drop on
-		/// either tree sets it back.
+		/// selectOnDragOver lets the node under the cursor be selected only once per drag, on the
+		/// first DragOver, so the node being dragged stays selected while the mouse moves on. A drop
+		/// on either tree sets it back.
 		/// </summary>
 		void tvVariables_DragOver(object sender, DragEventArgs e)
 		{
-			if (flag1)
+			if (selectOnDragOver)
 			{
 				Point pt = tvVariables.PointToClient(new Point(e.X, e.Y));
 				tvVariables.SelectedNode = tvVariables.GetNodeAt(pt);
-				flag1 = false;
+				selectOnDragOver = false;
 			}
 		}
 
 		void tvVariables_DragDrop(object sender, DragEventArgs e)
 		{
-			flag1 = true;
+			selectOnDragOver = true;
 		}
 		/// <summary>
 		/// A drop works only when the variable selected in tvVariables is found in AllVariables and
@@ -437,11 +437,11 @@ namespace Connect_configurator
 		void tvMainTree_DragDrop(object sender, DragEventArgs e)
 		{
 			bool varFlag = false;
-			bool flag2 = false;
+			bool groupFound = false;
 			flag = false;
-			// flag1 is reset here so the next drag over tvVariables can again select the node
-			// under the cursor.
-			flag1 = true;
+			// selectOnDragOver is reset here so the next drag over tvVariables can again select the
+			// node under the cursor.
+			selectOnDragOver = true;
 			int groupnum = -1;
 			int varnum = -1;
 			int varFoundNum = -1;
@@ -464,16 +464,16 @@ namespace Connect_configurator
 				{
 					if (AllGroups[i].nodeMain == targetNode && AllGroups[i].Name.Contains("CAN") && AllGroups[i].Type != "Датчик" && !AllGroups[i].Name.Contains("CAN датчики"))
 					{
-						flag2 = true;
+						groupFound = true;
 						varnum = i;
 						AllGroups[i].Variable = AllVariables[varFoundNum].Name;
 						AllGroups[i].nodeMain.Text = AllGroups[i].Name + (currentlang == "eng" ? ", Variable: " : ", Переменная: ") + AllVariables[varFoundNum].Name;
 						break;
 					}
 				}
-				if (!flag2) { MessageBox.Show(mbVarMove2); }
+				if (!groupFound) { MessageBox.Show(mbVarMove2); }
 			}
-			if (flag2 & varFlag)
+			if (groupFound & varFlag)
 			{
 				// The address written into the sensor settings comes from the device found for the
 				// variable's parent group; when no device is found it stays as the "not set" text
@@ -820,7 +820,7 @@ namespace Connect_configurator
 			// Value is trimmed of line breaks and tabs only at its two ends, in sequence, so a
 			// value wrapped in line breaks and indentation in the file is stored without them.
 			// Spaces are kept.
-			param.Value = paramNode.InnerText.Trim('\r').Trim('\n').Trim('\t'); // trimmy для сteреотипного формата файла-конфигурации
+			param.Value = paramNode.InnerText.Trim('\r').Trim('\n').Trim('\t'); // trim для стереотипного формата файла-конфигурации
 			param.Value = param.Value.Trim('\r').Trim('\n');
 			param.Value = param.Value.Trim('\r');
 			param.parrentGroup = parrentGroup; //устанавливаем параметрам parrentGroup
@@ -900,7 +900,7 @@ namespace Connect_configurator
 					// "CommandParam" child under a command without that attribute throws when it
 					// is added. A Params value that is not a number throws FormatException.
 					comm.paramsNumber = Convert.ToInt32(attr.Value);
-					if (Convert.ToInt32(attr.Value) > 0) comm.parameters = new List<string>();
+					if (comm.paramsNumber > 0) comm.parameters = new List<string>();
 				}
 			}
 			foreach (XmlNode node in commNode)

@@ -174,7 +174,7 @@ namespace Connect_configurator
         bool tvMainOpen = false;
         
         bool flag = true;
-        bool flag1 = true;
+        bool selectOnDragOver = true;
 
         private bool paramschecked = false;
         private bool configflag = false;
