@@ -415,7 +415,7 @@ namespace Connect_configurator
         /// </summary>
         private void loadlibfile(string devicename,string firmware,string address)
         {
-            int flag = 0;
+            int libmatch = 0;
             string path = AppDomain.CurrentDomain.BaseDirectory;
             path += "\\lib";
             string[] filenames = Directory.GetFiles(path);
@@ -427,7 +427,7 @@ namespace Connect_configurator
                 // mismatch, but the search keeps looking for an exact match.
                 if (file.Contains(devicename + "_" + firmware))
                 {
-                    flag = 2;
+                    libmatch = 2;
                     fileresult = file;
                     break;
                 }
@@ -435,19 +435,19 @@ namespace Connect_configurator
                 {
                     if (file.Contains(devicename))
                     {
-                        flag = 1;
+                        libmatch = 1;
                     }
                 }
                     
             }
-            if(flag == 2)
+            if(libmatch == 2)
             {
                 // Only an exact library match gets groups, parameters and a hex address.
                 incertfileintree(fileresult, address);
                 paramscount=0;
             }
             else
-            if (flag == 1)
+            if (libmatch == 1)
             {
                 // With no exact match the device is added as a bare node with no parameters and no
                 // addressHEX, so frames for it cannot be addressed.
@@ -792,7 +792,7 @@ namespace Connect_configurator
                     par.Value = paramvalue;
                     // Re-runs the tree selection handler with its stored arguments so the shown
                     // value follows the new one.
-                    tvMainTree_AfterSelect(tempObj, tempTV);
+                    tvMainTree_AfterSelect(selectedSender, selectedArgs);
                     LogFile.Save("Param " + paramid + " set new value " + paramvalue);
                     break;
                 }
@@ -805,7 +805,6 @@ namespace Connect_configurator
         /// </summary>
         private void DeviceAddressChange(string newAdd)
         {
-            string newvardata = newAdd;
             for (int i=0; i<AllDevices.Count; i++)
             {
                 if (AllDevices[i].nodeMain == param1node)
@@ -825,16 +824,16 @@ namespace Connect_configurator
                     // The old address after "Address: " or "Адрес: " is replaced up to the '.'
                     // that follows it. For example, "Address: 123. Device: X" with "12" gives
                     // "Address: 12. Device: X".
-                    param1node.Text = param1node.Text.Substring(0, addresspos + labellength + 1) + newvardata + param1node.Text.Substring(param1node.Text.IndexOf('.', addresspos));
+                    param1node.Text = param1node.Text.Substring(0, addresspos + labellength + 1) + newAdd + param1node.Text.Substring(param1node.Text.IndexOf('.', addresspos));
                     AllDevices[i].nodeVar.Text = param1node.Text;
-                    // If the device has no 0200 parameter, parrentpar stays -1 and no parameter is
-                    // changed.
-                    int parrentpar = -1;
+                    // If the device has no 0200 parameter, addressparam stays -1 and no parameter
+                    // is changed.
+                    int addressparam = -1;
                     for (int j = 0; j < AllParametrs.Count; j++)
                     {
                         if (AllParametrs[j].ID == "0200" & AllParametrs[j].parrentDevice == i)
                         {
-                            parrentpar = j;
+                            addressparam = j;
                             break;
                         }
                     }
@@ -843,19 +842,19 @@ namespace Connect_configurator
                     if (newAdd == AllDevices[i].deviceAddress)
                     {
                         AllDevices[i].newDeviceAddress = null;
-                        if (parrentpar > -1)
+                        if (addressparam > -1)
                         {
-                            AllParametrs[parrentpar].Value = AllDevices[i].deviceAddress;
-                            AllParametrs[parrentpar].selected = false;
+                            AllParametrs[addressparam].Value = AllDevices[i].deviceAddress;
+                            AllParametrs[addressparam].selected = false;
                         }
                     }
                     else
                     {
-                        AllDevices[i].newDeviceAddress = newvardata;
-                        if (parrentpar > -1)
+                        AllDevices[i].newDeviceAddress = newAdd;
+                        if (addressparam > -1)
                         {
-                            AllParametrs[parrentpar].Value = newvardata;
-                            AllParametrs[parrentpar].selected = true;
+                            AllParametrs[addressparam].Value = newAdd;
+                            AllParametrs[addressparam].selected = true;
                         }
                         paramscount = paramscount + 1;
                     }

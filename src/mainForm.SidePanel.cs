@@ -8,8 +8,8 @@ namespace Connect_configurator
         {
             // The sender and event args are kept in fields so that other handlers can reuse this
             // selection later.
-            tempObj = sender; //объект выбранной иконки
-            tempTV = e; //его компоненты
+            selectedSender = sender; //объект выбранной иконки
+            selectedArgs = e; //его компоненты
             activenode = e.Node; //выбранная иконка
             string activePath = activenode.FullPath;
             // Every editor control is taken off the panel first so that nothing from the previous

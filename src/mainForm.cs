@@ -17,8 +17,8 @@ namespace Connect_configurator
     {
 
 
-        public object tempObj;
-        public TreeViewEventArgs tempTV;
+        public object selectedSender;
+        public TreeViewEventArgs selectedArgs;
 
         private RectangleF tabTextArea0;
         private RectangleF tabTextArea1;
