@@ -887,7 +887,7 @@ namespace Connect_configurator
         this.Text = "CONNECT Configurator | Version 2.14.7";
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mainForm_FormClosing);
         this.Load += new System.EventHandler(this.mainForm_Load);
-        this.Resize += new System.EventHandler(this.mainForm_Resize);
+        this.Resize += new System.EventHandler(this.Form1_Resize);
         ((System.ComponentModel.ISupportInitialize)(this.pictureBox_reload1)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.pictureBox_connect1)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.pbClear)).EndInit();

@@ -820,7 +820,7 @@ namespace Connect_configurator {
         /// 277 px on the right are kept for the side panel. The two trees split the remaining width
         /// in half.
         /// </summary>
-        private void mainForm_Resize(object sender, EventArgs e) {
+        private void Form1_Resize(object sender, EventArgs e) {
             panel2trees.Location = new Point(0, 0);
             panel2trees.Size = new Size(panelmain.Size.Width - 277, panelmain.Size.Height);
             paneltvVariables.Location = new Point(0, 0);

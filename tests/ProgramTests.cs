@@ -61,7 +61,7 @@ namespace ConnectConfiguratorTests
             using (Ui ui = new Ui())
             {
                 ui.Form.Size = new Size(1100, 700);
-                ui.Call("mainForm_Resize", ui.Form, System.EventArgs.Empty);
+                ui.Call("Form1_Resize", ui.Form, System.EventArgs.Empty);
                 int left = ui.Get<Panel>("panelmain").Width - 277;
                 Assert.Equal(left, ui.Get<Panel>("panel2trees").Width);
                 Assert.Equal(left / 2, ui.Get<Panel>("paneltvVariables").Width);
